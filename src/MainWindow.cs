@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -18,7 +17,6 @@ namespace NengaSharp
 		// 以下コントロール
 		private System.Windows.Forms.ListBox numberList;
 		private System.Windows.Forms.Button editButton;
-		private System.ComponentModel.Container components = null;
 
 		/// <summary>
 		/// ウィンドウを初期化するコンストラクタです。
@@ -32,21 +30,6 @@ namespace NengaSharp
 			dialog.UpdateLuckyNumbers();
 			dialog.Dispose();
 			ShowLuckyNumbers();
-		}
-
-		/// <summary>
-		/// リソースをクリーンアップします。
-		/// </summary>
-		protected override void Dispose(bool disposing)
-		{
-			if( disposing )
-			{
-				if (components != null) 
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose(disposing);
 		}
 
 		private void InitializeComponent() {
