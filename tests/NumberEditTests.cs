@@ -34,7 +34,7 @@ public class NumberEditTests : IDisposable
 		return Enumerable.Range(0, list.Count).Select(i => list.GetRankAndNumberOf(i).Rank + "," + list.GetRankAndNumberOf(i).Number).ToArray();
 	}
 
-	// Runs action on each form that a timer finds open beside the given ones, while the caller blocks.
+	// Runs action on each open form that match accepts, from a timer, while the caller blocks.
 	Timer WhenOpen(Func<Form, bool> match, Action<Form> action)
 	{
 		Timer timer = new Timer();
