@@ -890,9 +890,9 @@ namespace NengaSharp
 		#endregion
 		#region "private"
 		/// <summary>
-		/// 当選番号のデータを書き込みます。
+		/// 当選番号のデータを書き込みます。書き込めなかったときは警告して false を返します。
 		/// </summary>
-		private void WriteNumberData() {
+		private bool WriteNumberData() {
 			// The list is rebuilt first so that the file and the main window receive the same
 			// rows.
 			UpdateLuckyNumbers();
@@ -908,12 +908,14 @@ namespace NengaSharp
 					sw.WriteLine(rankAndNumber.Rank + "," + rankAndNumber.Number);
 				}
 			} catch(Exception) {
-				// エラー処理は行わない
+				MessageBox.Show("データファイルに書き込めませんでした。", "Nenga#", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return false;
 			} finally {
 				if(sw != null) {
 					sw.Close();
 				}
 			}
+			return true;
 		}
 
 		/// <summary>
@@ -953,7 +955,7 @@ namespace NengaSharp
 						}
 					}
 				} catch(Exception) {
-					// エラー処理は行わない
+					MessageBox.Show("データファイルを読み込めませんでした。", "Nenga#", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				} finally {
 					if(sr != null) {
 						sr.Close();
@@ -1011,7 +1013,15 @@ namespace NengaSharp
 				MessageBox.Show("当選番号に数値以外の文字が入力されています。", "Nenga#", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
-			WriteNumberData();
+			for(int i = 0; i < rankBoxes.Count; i++) {
+				if(((TextBox)rankBoxes[i]).Text.IndexOf(",") >= 0) {
+					MessageBox.Show("等にカンマが入力されています。", "Nenga#", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					return;
+				}
+			}
+			if(!WriteNumberData()) {
+				return;
+			}
 			this.Close();
 		}
 		/// <summary>

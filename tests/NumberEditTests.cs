@@ -143,6 +143,26 @@ public class NumberEditTests : IDisposable
 	}
 
 	[Fact]
+	public void SaveWarnsAndStaysOpenWhenFileCannotBeWritten()
+	{
+		Directory.CreateDirectory(DataFile);
+		try {
+			using(MainWindow main = new MainWindow()) {
+				NumberEditDialog dialog = OpenDialog(main);
+				Box(dialog, "rank1").Text = "1"; Box(dialog, "number1").Text = "111";
+				Timer timer = CloseWarnings();
+				Click(dialog, "saveButton");
+				timer.Stop();
+				Assert.Equal(1, warnings);
+				Assert.False(dialog.IsDisposed);
+				dialog.Close();
+			}
+		} finally {
+			Directory.Delete(DataFile);
+		}
+	}
+
+	[Fact]
 	public void CancelChangesNothing()
 	{
 		WriteData("1,111");
